@@ -47,6 +47,7 @@ public class HBMovieClip {
 	
 		commandController = GameObject.Find("CommandController").GetComponent<CommandController>();
 		audioManager = GameObject.Find("AudioManager").GetComponent<AudioManager>();		
+		GameObject.Find("WazaMovieClip").GetComponent<MovieClipBehaviour>().movieClip.addChild(clip);
 	}
 	
 	void Initialize(CEvent e)

@@ -8,10 +8,12 @@ public class Title : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // Cached from the overlay camera's stage; Start never adds the title clip to it here.
+        // The title clip plays on the overlay camera's stage; a click on it leads on to OnPlay.
         stage = MovieClipOverlayCameraBehaviour.instance.stage;
 
         MovieClip title = new MovieClip("SWF/HighBarTitle.swf:Title");
+        stage.addChild(title);
+        title.addEventListener(MouseEvent.CLICK, OnPlay);
         // When the clip reaches the frame labelled "end", End runs and halts it, so the animation
         // does not loop.
         title.addFrameScript("end", End);

@@ -1188,11 +1188,12 @@ public class WazaController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Does nothing while currentWaza is Start. Any other value must have a wazaMovieClip entry.
+	/// Does nothing while currentWaza is Start, or None once a landing has ended the routine. Any
+	/// other value must have a wazaMovieClip entry.
 	/// </summary>
 	private void Play()
 	{
-		if (currentWaza != Waza.Start)
+		if (currentWaza != Waza.Start && currentWaza != Waza.None)
 		{
 			HBMovieClip hbMovieClip = GetCurrentHBMovieClip();
 			
