@@ -45,7 +45,7 @@ namespace Example
 			Queue<Touch> touches = new Queue<Touch>();
 			bool markShown = false;
 			string screen = null;
-			for (int frame = 0; frame < 30 * 60 * 10 && wazaController.GetCurrentWaza() != Waza.None; frame++)
+			for (int frame = 0; frame < 30 * 60 * 60 && wazaController.GetCurrentWaza() != Waza.None; frame++)
 			{
 				if (touches.Count > 0)
 				{

@@ -72,6 +72,7 @@ namespace UnityEngine
 				{
 					Destroy(gameObject);
 				}
+				objects.RemoveAll(o => o.destroyed);
 			}
 		}
 

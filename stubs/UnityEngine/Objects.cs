@@ -34,6 +34,11 @@ namespace UnityEngine
 		public static void Destroy(Object target)
 		{
 			target.destroyed = true;
+			Component component = target as Component;
+			if (component != null)
+			{
+				component.gameObject.components.Remove(component);
+			}
 		}
 
 		// As in Unity, a destroyed object compares equal to null.
