@@ -47,14 +47,7 @@ namespace Example
 			string screen = null;
 			for (int frame = 0; frame < 30 * 60 * 60 && wazaController.GetCurrentWaza() != Waza.None; frame++)
 			{
-				if (touches.Count > 0)
-				{
-					Engine.Frame(Scene.FrameStep, touches.Dequeue());
-				}
-				else
-				{
-					Engine.Frame(Scene.FrameStep);
-				}
+				Engine.Frame(Scene.FrameStep, touches.Count > 0 ? new[] { touches.Dequeue() } : new Touch[0]);
 				if (mark.enabled && !markShown)
 				{
 					string label = GameObject.Find("WazaLabel").GetComponent<UILabel>().text;
