@@ -35,11 +35,7 @@ namespace UnityEngine
 			List<MonoBehaviour> fresh = Behaviours(b => !b.started);
 			foreach (MonoBehaviour behaviour in fresh)
 			{
-				if (!behaviour.awoken)
-				{
-					behaviour.awoken = true;
-					Call(behaviour, "Awake", null);
-				}
+				Call(behaviour, "Awake", null);
 			}
 			foreach (MonoBehaviour behaviour in fresh)
 			{

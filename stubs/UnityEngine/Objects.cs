@@ -153,7 +153,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		internal bool awoken;
 		internal bool started;
 
 		/// <summary>Calls the method by name once the frame clock has passed the delay.</summary>
