@@ -81,7 +81,8 @@ namespace Example
 
 		/// <summary>
 		/// A one-finger swipe through the keypad digits in order (2 down, 8 up, 6 right, 4 left,
-		/// 1, 3, 7 and 9 the diagonals): Began, three Moved points a digit, Ended. No digits, no swipe.
+		/// 1, 3, 7 and 9 the diagonals, 5 holding still, so that 5 alone is a tap): Began, three Moved
+		/// points a digit, Ended. No digits, no swipe.
 		/// </summary>
 		public static List<Touch> Swipe(string digits)
 		{
@@ -91,7 +92,7 @@ namespace Example
 			foreach (char digit in digits ?? string.Empty)
 			{
 				int key = digit - '1';
-				if (key < 0 || key > 8 || key == 4)
+				if (key < 0 || key > 8)
 				{
 					continue;
 				}

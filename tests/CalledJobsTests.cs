@@ -20,12 +20,12 @@ namespace Tests
 		public void TwitterPostOpensTheStatusPageWithTheMessageEscaped()
 		{
 			SNSController sns = Sns();
-			string output = Output.Of(() => sns.SendToTwitter("My best is 1,250 points!"));
-			Assert.Equal("OpenURL: http://twitter.com/home?status=My%20best%20is%201,250%20points!\n", output);
+			string output = Output.Of(() => sns.SendToTwitter("My best is 1,250 points! #highbar & more"));
+			Assert.Equal("OpenURL: http://twitter.com/home?status=My+best+is+1%2C250+points!+%23highbar+%26+more\n", output);
 		}
 
 		[Fact]
-		public void StorePagesOpenOnlyUntilAnotherAppHasBeenOpened()
+		public void StorePageIsSkippedOnceAfterAnotherAppHasBeenOpened()
 		{
 			SNSController sns = Sns();
 			string before = Output.Of(() =>
@@ -41,7 +41,7 @@ namespace Tests
 			});
 
 			Assert.Equal("OpenURL: http://itunes.apple.com/app/twitter/id333903271\nOpenURL: https://itunes.apple.com/app/line/id443904275\n", before);
-			Assert.Equal(string.Empty, after);
+			Assert.Equal("OpenURL: https://itunes.apple.com/app/line/id443904275\n", after);
 		}
 
 		[Fact]

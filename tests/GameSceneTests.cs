@@ -117,12 +117,20 @@ namespace Tests
 		}
 
 		[Fact]
-		public void SwipeInTheWrongOrderOrLeftEmptyScoresNothing()
+		public void SwipeInTheWrongOrderATapOrNoneScoresNothing()
 		{
 			PlayRoutine(wazaController =>
 			{
 				wazaController.SetNext(Waza.Hop_Turn_F, Waza.Bad_End_1_Front_F);
 				return "2 8";
+			});
+			Assert.Equal(0, Score().Combo);
+			Assert.Equal("Miss_Mark", ShownMark());
+
+			PlayRoutine(wazaController =>
+			{
+				wazaController.SetNext(Waza.Endo_F, Waza.Bad_End_1_Front_F);
+				return "5";
 			});
 			Assert.Equal(0, Score().Combo);
 			Assert.Equal("Miss_Mark", ShownMark());

@@ -274,6 +274,11 @@ public class CommandController : MonoBehaviour
 		// Screen coordinates grow upwards in y, so a positive dy means the finger moved up.
 		float dy = end.y - start.y;
 		float dx = end.x - start.x;
+		// A segment of no length, as when a tap starts and ends on one point, has no direction.
+		if (dx == 0 && dy == 0)
+		{
+			return null;
+		}
 	
 		// Atan of dy/dx gives only -90..90 degrees; dx and dy signs pick the side below. When dx
 		// is 0 the quotient is infinite and Atan gives ±90, which lands in the up/down band.
@@ -326,8 +331,7 @@ public class CommandController : MonoBehaviour
 			}
 		}
 		
-		// Reached only when neither sign test matches, as when dx and dy come out NaN; the null
-		// then adds nothing to the command string.
+		// Reached only when neither sign test matches, as when dx and dy come out NaN.
 		return null;
 	}
 
@@ -347,6 +351,11 @@ public class CommandController : MonoBehaviour
 		{
 			string direction = GetDirection((Vector2)touchPositions[i], 
 				(Vector2)touchPositions[i+1]);
+			// A segment without a direction adds nothing to the command.
+			if (direction == null)
+			{
+				continue;
+			}
 			
 			if (direction != beforeDirection)
 			{

@@ -22,15 +22,13 @@ public class SNSController : MonoBehaviour {
 	
     public void SendToTwitter(string message)
     {
-        string reqText = "http://twitter.com/home?status=" + message + "";
-        // The Uri round-trip escapes spaces and other characters that are not valid in the message
-        // text.
+        // The message is escaped so that a '#' or '&' in it stays part of the status text.
+        string reqText = "http://twitter.com/home?status=" + WWW.EscapeURL(message) + "";
         Application.OpenURL(new System.Uri(reqText).AbsoluteUri);
     }
 
 	void OnApplicationPause( ) {
-		  // Set once any pause happens and never reset, so after that the store-page methods do
-		  // nothing for the rest of the run.
+		  // Set by any pause; the next store-page method reads it and clears it.
 		  _externalAppDidOpen = true ;
 		}
 
@@ -45,6 +43,7 @@ public class SNSController : MonoBehaviour {
 				"http://itunes.apple.com/app/twitter/id333903271";
 			Application.OpenURL(reqText);
 		}
+		_externalAppDidOpen = false;
 	}
 	
 		public void SendToLineWeb()
@@ -55,6 +54,7 @@ public class SNSController : MonoBehaviour {
 				"https://itunes.apple.com/app/line/id443904275";
 			Application.OpenURL(reqText);
 		}
+		_externalAppDidOpen = false;
 	}
 
 	
@@ -72,10 +72,11 @@ public class SNSController : MonoBehaviour {
 		AndroidJavaObject jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity = jo.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject sendIntent = new AndroidJavaObject("android.content.Intent" , "android.intent.action.SEND");			
-		sendIntent.Call<AndroidJavaObject>("putExtra", "android.intent.extra.TEXT", message);
-		sendIntent.Call<AndroidJavaObject>("setType", "text/plain");
+		sendIntent.Call<AndroidJavaObject>("putExtra", "android.intent.extra.TEXT", message).Dispose();
+		sendIntent.Call<AndroidJavaObject>("setType", "text/plain").Dispose();
 		currentActivity.Call("startActivity", sendIntent);
-		// Only the intent is disposed; the activity and player class wrappers are not.
 		sendIntent.Dispose();
+		currentActivity.Dispose();
+		jo.Dispose();
 	}
 }

@@ -306,7 +306,10 @@ namespace UnityEngine
 		public T Call<T>(string methodName, params object[] args)
 		{
 			Call(methodName, args);
-			return default(T);
+			// A Java object that the method returns gets a wrapper of its own, named by the call.
+			return typeof(T) == typeof(AndroidJavaObject)
+				? (T)(object)new AndroidJavaObject { description = description + "." + methodName + "()" }
+				: default(T);
 		}
 
 		public void Call(string methodName, params object[] args)
