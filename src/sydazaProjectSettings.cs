@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using Boo.Lang;
 using UnityEngine;
 
@@ -54,19 +53,19 @@ public class sydazaProjectSettings : ScriptableObject
 			},
 			{
 				"mbga_rest_requestcredential_url",
-				RuntimeServices.op_Addition(((Hash)keysAndValues)["domain"], "/samplembgacredential")
+				keysAndValues["domain"] + "/samplembgacredential"
 			},
 			{
 				"mbga_rest_verify_url",
-				RuntimeServices.op_Addition(((Hash)keysAndValues)["domain"], "/samplembgaverify")
+				keysAndValues["domain"] + "/samplembgaverify"
 			},
 			{
 				"mbga_bank_transaction_url",
-				RuntimeServices.op_Addition(((Hash)keysAndValues)["domain"], "/samplembgatransaction")
+				keysAndValues["domain"] + "/samplembgatransaction"
 			},
 			{
 				"mbga_bank_transaction_over_url",
-				RuntimeServices.op_Addition(((Hash)keysAndValues)["domain"], "/samplembgabuycompleted")
+				keysAndValues["domain"] + "/samplembgabuycompleted"
 			}
 		};
 	}
