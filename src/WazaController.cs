@@ -259,7 +259,7 @@ public class WazaController : MonoBehaviour
 	private Vector3 toResultPosition;
 	
 	private UILabel wazaLabel;
-	private GUIText scoreNumer;
+	private GUIText scoreNumber;
 
 	//================================
 	// Enum
@@ -1284,12 +1284,12 @@ public class WazaController : MonoBehaviour
 	
 	private void UpdateScoreLabel()
 	{
-		if (scoreNumer == null)
+		if (scoreNumber == null)
 		{
-			scoreNumer = GameObject.Find("ScoreNumber").GetComponent<GUIText>();
+			scoreNumber = GameObject.Find("ScoreNumber").GetComponent<GUIText>();
 		}
 		
-		scoreNumer.text = ((int)score).ToString();
+		scoreNumber.text = ((int)score).ToString();
 	}
 	
 	private void Stop(pumpkin.events.CEvent e)
@@ -1306,13 +1306,13 @@ public class WazaController : MonoBehaviour
 			Score scoreObject = GameObject.Find("Score").GetComponent<Score>();
 			
 			// level must be 1 to 20, the only keys in levelRatio. Unboxing a missing key throws.
-			float l = score * (float)levelRatio[level];
+			float levelBonus = score * (float)levelRatio[level];
 			// The combo bonus is 0.5 % of the score per combo. Example: score 10000 with combo 100
 			// gives 10000 × 0.005 × 100 = 5000. At combo 200 the bonus equals the whole score.
-			float c = score * (comboRatio * combo);
+			float comboBonus = score * (comboRatio * combo);
 			
-			scoreObject.ComboBonus = (int)c;
-			scoreObject.LevelBonus = (int)l;
+			scoreObject.ComboBonus = (int)comboBonus;
+			scoreObject.LevelBonus = (int)levelBonus;
 			// Each bonus is truncated to int before it is added. With the examples above the total
 			// is 10000 + 5000 + 5000 = 20000.
 			scoreObject.TotalScore = (int)score + scoreObject.ComboBonus + scoreObject.LevelBonus;
@@ -1367,10 +1367,8 @@ public class WazaController : MonoBehaviour
 
 	void ShowWazaBackground(GameObject background, Material material, DIRECTION direction, float showTime)
 	{
-		// startPosition is the z depth of the quad. endPosition is the length of each slide in
-		// seconds.
-		float startPosition = 5.0f;
-		float endPosition = 0.4f;
+		float depth = 5.0f;
+		float slideTime = 0.4f;
 		
 		background.renderer.material = material;
 		
@@ -1379,34 +1377,34 @@ public class WazaController : MonoBehaviour
 		case DIRECTION.UP:
 			// Example for UP: the quad starts at y 768, slides to 0 in 0.4 s, stays for showTime,
 			// then moves up by 768 again.
-			background.transform.localPosition = new Vector3(0, sizeBG.height, startPosition);
-			iTween.MoveTo(background, iTween.Hash("y", 0f, "time", endPosition));
+			background.transform.localPosition = new Vector3(0, sizeBG.height, depth);
+			iTween.MoveTo(background, iTween.Hash("y", 0f, "time", slideTime));
 			// The slide out is delayed by showTime, so the background stays on screen for that
 			// long.
-			iTween.MoveAdd(background, iTween.Hash("y", sizeBG.height, "time", endPosition, "delay", showTime));
+			iTween.MoveAdd(background, iTween.Hash("y", sizeBG.height, "time", slideTime, "delay", showTime));
 			break;
 		case DIRECTION.DOWN:
-			background.transform.localPosition = new Vector3(0, -sizeBG.height, startPosition);
-			iTween.MoveTo(background, iTween.Hash("y", 0f, "time", endPosition));			
-			iTween.MoveAdd(background, iTween.Hash("y", -sizeBG.height, "time", endPosition, "delay", showTime));
+			background.transform.localPosition = new Vector3(0, -sizeBG.height, depth);
+			iTween.MoveTo(background, iTween.Hash("y", 0f, "time", slideTime));			
+			iTween.MoveAdd(background, iTween.Hash("y", -sizeBG.height, "time", slideTime, "delay", showTime));
 			break;
 		case DIRECTION.RIGHT:
-			background.transform.localPosition = new Vector3(sizeBG.width, 0, startPosition);
-			iTween.MoveTo(background, iTween.Hash("x", 0f, "time", endPosition));			
-			iTween.MoveAdd(background, iTween.Hash("x", sizeBG.width, "time", endPosition, "delay", showTime));
+			background.transform.localPosition = new Vector3(sizeBG.width, 0, depth);
+			iTween.MoveTo(background, iTween.Hash("x", 0f, "time", slideTime));			
+			iTween.MoveAdd(background, iTween.Hash("x", sizeBG.width, "time", slideTime, "delay", showTime));
 			break;
 		case DIRECTION.LEFT:
-			background.transform.localPosition = new Vector3(-sizeBG.width, 0, startPosition);
-			iTween.MoveTo(background, iTween.Hash("x", 0f, "time", endPosition));			
-			iTween.MoveAdd(background, iTween.Hash("x", -sizeBG.width, "time", endPosition, "delay", showTime));
+			background.transform.localPosition = new Vector3(-sizeBG.width, 0, depth);
+			iTween.MoveTo(background, iTween.Hash("x", 0f, "time", slideTime));			
+			iTween.MoveAdd(background, iTween.Hash("x", -sizeBG.width, "time", slideTime, "delay", showTime));
 			break;
 		}
 	}
 	
 	void ShowWazaName(GameObject name, Material material, DIRECTION direction, float showTime)
 	{
-		float startPosition = 5.0f;
-		float endPosition = 0.4f;
+		float depth = 5.0f;
+		float slideTime = 0.4f;
 		
 		// ShowWazaName reads currentWaza, not the material passed in. Both must belong to the same
 		// move.
@@ -1420,28 +1418,28 @@ public class WazaController : MonoBehaviour
 		switch(direction) 
 		{
 		case DIRECTION.UP:
-			name.transform.localPosition = new Vector3(position.x, position.y + sizeBG.height, startPosition);
-			iTween.MoveTo(name, iTween.Hash("y", position.y, "time", endPosition));
+			name.transform.localPosition = new Vector3(position.x, position.y + sizeBG.height, depth);
+			iTween.MoveTo(name, iTween.Hash("y", position.y, "time", slideTime));
 			// The move out is relative and adds the target offset plus one screen plus 50. This
 			// carries the name fully past the edge.
-			iTween.MoveAdd(name, iTween.Hash("y", position.y + sizeBG.height + 50, "time", endPosition, "delay", showTime));
+			iTween.MoveAdd(name, iTween.Hash("y", position.y + sizeBG.height + 50, "time", slideTime, "delay", showTime));
 			break;
 		case DIRECTION.DOWN:
-			name.transform.localPosition = new Vector3(position.x, position.y - sizeBG.height, startPosition);
-			iTween.MoveTo(name, iTween.Hash("y", position.y, "time", endPosition));			
-			iTween.MoveAdd(name, iTween.Hash("y", position.y - sizeBG.height - 50, "time", endPosition, "delay", showTime));
+			name.transform.localPosition = new Vector3(position.x, position.y - sizeBG.height, depth);
+			iTween.MoveTo(name, iTween.Hash("y", position.y, "time", slideTime));			
+			iTween.MoveAdd(name, iTween.Hash("y", position.y - sizeBG.height - 50, "time", slideTime, "delay", showTime));
 			break;
 		case DIRECTION.RIGHT:
-			name.transform.localPosition = new Vector3(position.x + sizeBG.width, position.y, startPosition);
-			iTween.MoveTo(name, iTween.Hash("x", position.x, "time", endPosition));			
-			iTween.MoveAdd(name, iTween.Hash("x", position.x + sizeBG.width + 50, "time", endPosition, "delay", showTime));
+			name.transform.localPosition = new Vector3(position.x + sizeBG.width, position.y, depth);
+			iTween.MoveTo(name, iTween.Hash("x", position.x, "time", slideTime));			
+			iTween.MoveAdd(name, iTween.Hash("x", position.x + sizeBG.width + 50, "time", slideTime, "delay", showTime));
 			break;
 		case DIRECTION.LEFT:
-			name.transform.localPosition = new Vector3(position.x - sizeBG.width, position.y, startPosition);
-			iTween.MoveTo(name, iTween.Hash("x", position.x, "time", endPosition));			
+			name.transform.localPosition = new Vector3(position.x - sizeBG.width, position.y, depth);
+			iTween.MoveTo(name, iTween.Hash("x", position.x, "time", slideTime));			
 			// Example for Skoumal (offset 0, 180) from LEFT: x starts at -640, slides to 0, then
 			// after 0.8 s moves by -690 and ends at -690.
-			iTween.MoveAdd(name, iTween.Hash("x", position.x - sizeBG.width - 50, "time", endPosition, "delay", showTime));
+			iTween.MoveAdd(name, iTween.Hash("x", position.x - sizeBG.width - 50, "time", slideTime, "delay", showTime));
 			break;
 		}
 	}
@@ -1452,10 +1450,9 @@ public class WazaController : MonoBehaviour
 
 	void ShowCombo()
 	{
-		// startPosition is the z depth; endPosition is the slide time in seconds. showTime is how
-		// long the combo stays on screen.
-		float startPosition = 1.0f;
-		float endPosition = 0.8f;
+		// showTime is how long the combo stays on screen.
+		float depth = 1.0f;
+		float slideTime = 0.8f;
 		float showTime = 1.4f;
 		
 		GameObject comboName = GameObject.Find("ComboName");
@@ -1464,15 +1461,15 @@ public class WazaController : MonoBehaviour
 		// The combo is shown as it stands when the name appears.
 		comboNumber.GetComponent<GUIText>().text = GetCombo().ToString();
 		
-		comboName.transform.localPosition = new Vector3(comboNamePosition.x - sizeBG.width, comboNamePosition.y, startPosition);
-		iTween.MoveTo(comboName, iTween.Hash("x", comboNamePosition.x, "time", endPosition));
-		iTween.MoveAdd(comboName, iTween.Hash("x", comboNamePosition.x - sizeBG.width, "time", endPosition, "delay", showTime));
+		comboName.transform.localPosition = new Vector3(comboNamePosition.x - sizeBG.width, comboNamePosition.y, depth);
+		iTween.MoveTo(comboName, iTween.Hash("x", comboNamePosition.x, "time", slideTime));
+		iTween.MoveAdd(comboName, iTween.Hash("x", comboNamePosition.x - sizeBG.width, "time", slideTime, "delay", showTime));
 		
 		// The combo number is a GUIText, whose position is in viewport units, so +1 puts it one
 		// full screen width to the right.
-		comboNumber.transform.localPosition = new Vector3(comboNumberPosition.x + 1, comboNumberPosition.y, startPosition);
-		iTween.MoveTo(comboNumber, iTween.Hash("x", comboNumberPosition.x, "time", endPosition));
-		iTween.MoveAdd(comboNumber, iTween.Hash("x", comboNumberPosition.x + 1 , "time", endPosition, "delay", showTime));
+		comboNumber.transform.localPosition = new Vector3(comboNumberPosition.x + 1, comboNumberPosition.y, depth);
+		iTween.MoveTo(comboNumber, iTween.Hash("x", comboNumberPosition.x, "time", slideTime));
+		iTween.MoveAdd(comboNumber, iTween.Hash("x", comboNumberPosition.x + 1 , "time", slideTime, "delay", showTime));
 	}
 	
 	private void ShowName(pumpkin.events.CEvent e)
@@ -1481,10 +1478,8 @@ public class WazaController : MonoBehaviour
 		// a case here, such as landings named Bad_End and the idles, show only the combo.
 		if (currentWaza != Waza.Start)
 		{
-			// The names are crossed: wazaName holds the WazaBackground object and gets the _BG
-			// material. wazaBG holds the WazaName object and gets the _Name material.
-			GameObject wazaName = GameObject.Find("WazaBackground");
-			GameObject wazaBG = GameObject.Find("WazaName");
+			GameObject wazaBG = GameObject.Find("WazaBackground");
+			GameObject wazaName = GameObject.Find("WazaName");
 			
 			ShowCombo();
 			
@@ -1492,32 +1487,32 @@ public class WazaController : MonoBehaviour
 			{
 			case Waza.Skoumal_F:
 			case Waza.Skoumal_B:
-				ShowWazaBackground(wazaName, Skoumal_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Skoumal_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Skoumal_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Skoumal_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(43);
 				break;
 			case Waza.Weiler_F:
 			case Waza.Weiler_B:
-				ShowWazaBackground(wazaName, Weiler_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Weiler_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Weiler_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Weiler_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(55);
 				break;
 			case Waza.Steineman_F:
 			case Waza.Steineman_B:
-				ShowWazaBackground(wazaName, Steineman_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Steineman_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Steineman_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Steineman_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(45);
 				break;
 			case Waza.Ono_F:
 			case Waza.Ono_B:
-				ShowWazaBackground(wazaName, Ono_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Ono_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Ono_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Ono_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(32);
 				break;
 			case Waza.Voronin_F:
 			case Waza.Voronin_B:
-				ShowWazaBackground(wazaName, Voronin_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Voronin_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Voronin_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Voronin_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(51);
 				break;
 			case Waza.Straumann_F:
@@ -1525,105 +1520,105 @@ public class WazaController : MonoBehaviour
 				break;
 			case Waza.Endo_F:
 			case Waza.Endo_B:
-				ShowWazaBackground(wazaName, Endo_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Endo_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Endo_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Endo_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(10);
 				break;
 			case Waza.Stalder_F:
 			case Waza.Stalder_B:
-				ShowWazaBackground(wazaName, Stalder_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Stalder_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Stalder_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Stalder_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(44);
 				break;
 			case Waza.Zou_Li_Min_F:
 			case Waza.Zou_Li_Min_B:
-				ShowWazaBackground(wazaName, Zou_Li_Min_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Zou_Li_Min_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Zou_Li_Min_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Zou_Li_Min_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(60);
 				break;
 			case Waza.Markelov_F:
 			case Waza.Markelov_B:
-				ShowWazaBackground(wazaName, Markelov_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Markelov_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Markelov_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Markelov_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(30);
 				break;
 			case Waza.Deltchev_F:
 			case Waza.Deltchev_B:
-				ShowWazaBackground(wazaName, Deltchev_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Deltchev_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Deltchev_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Deltchev_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(7);
 				break;
 			case Waza.Koste_F:
 			case Waza.Koste_B:
-				ShowWazaBackground(wazaName, Koste_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Koste_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Koste_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Koste_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(23);
 				break;
 			case Waza.Carballo_F:
 			case Waza.Carballo_B:
-				ShowWazaBackground(wazaName, Carballo_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Carballo_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Carballo_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Carballo_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(4);
 				break;
 			case Waza.Jaeger_F:
 			case Waza.Jaeger_B:
-				ShowWazaBackground(wazaName, Jaeger_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Jaeger_Name, DIRECTION.DOWN, 0.8f);
+				ShowWazaBackground(wazaBG, Jaeger_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Jaeger_Name, DIRECTION.DOWN, 0.8f);
 				AudioManager.Instance.PlayVoice(21);
 				break;
 			case Waza.Gienger_F:
 			case Waza.Gienger_B:
-				ShowWazaBackground(wazaName, Gienger_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Gienger_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Gienger_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Gienger_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(15);
 				break;
 			case Waza.Hop_Turn_F:
 			case Waza.Hop_Turn_B:
-				ShowWazaBackground(wazaName, Hop_Turn_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Hop_Turn_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Hop_Turn_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Hop_Turn_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(19);
 				break;
 			case Waza.Tkatchev_F:
 			case Waza.Tkatchev_B:
-				ShowWazaBackground(wazaName, Tkatchev_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Tkatchev_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Tkatchev_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Tkatchev_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(48);
 				break;
 			case Waza.Piatti_F:
 			case Waza.Piatti_B:
-				ShowWazaBackground(wazaName, Piatti_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Piatti_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Piatti_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Piatti_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(34);
 				break;
 			case Waza.Double_Layout_F:
 			case Waza.Double_Layout_B:
 				// Landings such as Double_Layout stay for 1.6 s instead of 0.8 s.
-				ShowWazaBackground(wazaName, Double_Layout_BG, DIRECTION.RIGHT, 1.6f);
-				ShowWazaName(wazaBG, Double_Layout_Name, DIRECTION.LEFT, 1.6f);
+				ShowWazaBackground(wazaBG, Double_Layout_BG, DIRECTION.RIGHT, 1.6f);
+				ShowWazaName(wazaName, Double_Layout_Name, DIRECTION.LEFT, 1.6f);
 				AudioManager.Instance.PlayVoice(8);
 				break;
 			case Waza.Tsukahara_F:
 			case Waza.Tsukahara_B:
-				ShowWazaBackground(wazaName, Tsukahara_BG, DIRECTION.LEFT, 1.6f);
-				ShowWazaName(wazaBG, Tsukahara_Name, DIRECTION.UP, 1.6f);
+				ShowWazaBackground(wazaBG, Tsukahara_BG, DIRECTION.LEFT, 1.6f);
+				ShowWazaName(wazaName, Tsukahara_Name, DIRECTION.UP, 1.6f);
 				AudioManager.Instance.PlayVoice(50);
 				break;
 			case Waza.Layout_Tsukahara_F:
 			case Waza.Layout_Tsukahara_B:
-				ShowWazaBackground(wazaName, Layout_Tsukahara_BG, DIRECTION.RIGHT, 1.6f);
-				ShowWazaName(wazaBG, Layout_Tsukahara_Name, DIRECTION.LEFT, 1.6f);
+				ShowWazaBackground(wazaBG, Layout_Tsukahara_BG, DIRECTION.RIGHT, 1.6f);
+				ShowWazaName(wazaName, Layout_Tsukahara_Name, DIRECTION.LEFT, 1.6f);
 				AudioManager.Instance.PlayVoice(49);
 				break;
 			case Waza.Hayden_F:
 			case Waza.Hayden_B:				
-				ShowWazaBackground(wazaName, Hayden_BG, DIRECTION.RIGHT, 1.6f);
-				ShowWazaName(wazaBG, Hayden_Name, DIRECTION.UP, 1.6f);
+				ShowWazaBackground(wazaBG, Hayden_BG, DIRECTION.RIGHT, 1.6f);
+				ShowWazaName(wazaName, Hayden_Name, DIRECTION.UP, 1.6f);
 				AudioManager.Instance.PlayVoice(17);
 				break;
 			case Waza.Balabanov_F:
 			case Waza.Balabanov_B:
-				ShowWazaBackground(wazaName, Balabanov_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Balabanov_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Balabanov_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Balabanov_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(2);
 				break;
 			case Waza.Xiao_F:
@@ -1631,110 +1626,110 @@ public class WazaController : MonoBehaviour
 				break;
 			case Waza.Yamawaki_F:
 			case Waza.Yamawaki_B:
-				ShowWazaBackground(wazaName, Yamawaki_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Yamawaki_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Yamawaki_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Yamawaki_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(59);
 				break;
 			case Waza.Kovacs_F:
 			case Waza.Kovacs_B:
-				ShowWazaBackground(wazaName, Kovacs_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Kovacs_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Kovacs_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Kovacs_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(24);
 				break;
 			case Waza.Layout_Tkatchev_F:
 			case Waza.Layout_Tkatchev_B:
-				ShowWazaBackground(wazaName, Layout_Tkatchev_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Layout_Tkatchev_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Layout_Tkatchev_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Layout_Tkatchev_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(28);
 				break;
 			case Waza.Rybalko_F:
 			case Waza.Rybalko_B:
-				ShowWazaBackground(wazaName, Rybalko_BG, DIRECTION.UP, 0.8f);
-				ShowWazaName(wazaBG, Rybalko_Name, DIRECTION.DOWN, 0.8f);
+				ShowWazaBackground(wazaBG, Rybalko_BG, DIRECTION.UP, 0.8f);
+				ShowWazaName(wazaName, Rybalko_Name, DIRECTION.DOWN, 0.8f);
 				AudioManager.Instance.PlayVoice(40);
 				break;
 			case Waza.Gaylord_1_F:
 			case Waza.Gaylord_1_B:
-				ShowWazaBackground(wazaName, Gaylord_1_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Gaylord_1_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Gaylord_1_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Gaylord_1_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(13);
 				break;
 			case Waza.Quintero_F:
 			case Waza.Quintero_B:
-				ShowWazaBackground(wazaName, Quintero_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Quintero_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Quintero_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Quintero_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(37);
 				break;
 			case Waza.Xiao_Ruizhi_F:
 			case Waza.Xiao_Ruizhi_B:
-				ShowWazaBackground(wazaName, Xiao_Ruizhi_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Xiao_Ruizhi_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Xiao_Ruizhi_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Xiao_Ruizhi_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(57);
 				break;
 			case Waza.Gaylord_2_F:
 			case Waza.Gaylord_2_B:
-				ShowWazaBackground(wazaName, Gaylord_2_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Gaylord_2_Name, DIRECTION.DOWN, 0.8f);
+				ShowWazaBackground(wazaBG, Gaylord_2_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Gaylord_2_Name, DIRECTION.DOWN, 0.8f);
 				AudioManager.Instance.PlayVoice(14);
 				break;
 			case Waza.Layout_Kovacs_F:
 			case Waza.Layout_Kovacs_B:
-				ShowWazaBackground(wazaName, Layout_Kovacs_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Layout_Kovacs_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Layout_Kovacs_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Layout_Kovacs_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(27);
 				break;
 			case Waza.Deff_F:
 			case Waza.Deff_B:
-				ShowWazaBackground(wazaName, Deff_BG, DIRECTION.UP, 0.8f);
-				ShowWazaName(wazaBG, Deff_Name, DIRECTION.DOWN, 0.8f);
+				ShowWazaBackground(wazaBG, Deff_BG, DIRECTION.UP, 0.8f);
+				ShowWazaName(wazaName, Deff_Name, DIRECTION.DOWN, 0.8f);
 				AudioManager.Instance.PlayVoice(6);
 				break;
 			case Waza.Hoffmann_F:
 			case Waza.Hoffmann_B:
-				ShowWazaBackground(wazaName, Hoffmann_BG, DIRECTION.LEFT, 1.6f);
-				ShowWazaName(wazaBG, Hoffmann_Name, DIRECTION.RIGHT, 1.6f);
+				ShowWazaBackground(wazaBG, Hoffmann_BG, DIRECTION.LEFT, 1.6f);
+				ShowWazaName(wazaName, Hoffmann_Name, DIRECTION.RIGHT, 1.6f);
 				AudioManager.Instance.PlayVoice(18);
 				break;
 			case Waza.Andrianov_F:
 			case Waza.Andrianov_B:
-				ShowWazaBackground(wazaName, Andrianov_BG, DIRECTION.RIGHT, 1.6f);
-				ShowWazaName(wazaBG, Andrianov_Name, DIRECTION.LEFT, 1.6f);
+				ShowWazaBackground(wazaBG, Andrianov_BG, DIRECTION.RIGHT, 1.6f);
+				ShowWazaName(wazaName, Andrianov_Name, DIRECTION.LEFT, 1.6f);
 				AudioManager.Instance.PlayVoice(1);
 				break;
 			case Waza.Watanabe_F:
 			case Waza.Watanabe_B:
-				ShowWazaBackground(wazaName, Watanabe_BG, DIRECTION.RIGHT, 1.6f);
-				ShowWazaName(wazaBG, Watanabe_Name, DIRECTION.LEFT, 1.6f);
+				ShowWazaBackground(wazaBG, Watanabe_BG, DIRECTION.RIGHT, 1.6f);
+				ShowWazaName(wazaName, Watanabe_Name, DIRECTION.LEFT, 1.6f);
 				AudioManager.Instance.PlayVoice(54);
 				break;
 			case Waza.Kulesza_F:
 			case Waza.Kulesza_B:
-				ShowWazaBackground(wazaName, Kulesza_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Kulesza_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Kulesza_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Kulesza_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(26);
 				break;
 			case Waza.Adler_F:
 			case Waza.Adler_B:
-				ShowWazaBackground(wazaName, Adler_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Adler_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Adler_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Adler_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(0);
 				break;
 			case Waza.Walstrom_F:
 			case Waza.Walstrom_B:
-				ShowWazaBackground(wazaName, Walstrom_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Walstrom_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Walstrom_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Walstrom_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(53);
 				break;
 			case Waza.Moznik_F:
 			case Waza.Moznik_B:
-				ShowWazaBackground(wazaName, Moznik_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Moznik_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Moznik_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Moznik_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(31);
 				break;
 			case Waza.Winkler_F:
 			case Waza.Winkler_B:
-				ShowWazaBackground(wazaName, Winkler_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Winkler_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Winkler_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Winkler_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(56);
 				break;
 			case Waza.Pogorolev_F:
@@ -1742,104 +1737,104 @@ public class WazaController : MonoBehaviour
 				break;
 			case Waza.Pegan_F:
 			case Waza.Pegan_B:
-				ShowWazaBackground(wazaName, Pegan_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Pegan_Name, DIRECTION.DOWN, 0.8f);
+				ShowWazaBackground(wazaBG, Pegan_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Pegan_Name, DIRECTION.DOWN, 0.8f);
 				AudioManager.Instance.PlayVoice(33);
 				break;
 			case Waza.Fardan_F:
 			case Waza.Fardan_B:
-				ShowWazaBackground(wazaName, Fardan_BG, DIRECTION.UP, 1.6f);
-				ShowWazaName(wazaBG, Fardan_Name, DIRECTION.RIGHT, 1.6f);
+				ShowWazaBackground(wazaBG, Fardan_BG, DIRECTION.UP, 1.6f);
+				ShowWazaName(wazaName, Fardan_Name, DIRECTION.RIGHT, 1.6f);
 				AudioManager.Instance.PlayVoice(11);
 				break;
 			case Waza.Suarez_F:
 			case Waza.Suarez_B:
-				ShowWazaBackground(wazaName, Suarez_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Suarez_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Suarez_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Suarez_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(46);
 				break;
 			case Waza.Lioukine_F:
 			case Waza.Lioukine_B:
-				ShowWazaBackground(wazaName, Lioukine_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Lioukine_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Lioukine_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Lioukine_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(29);
 				break;
 			case Waza.Kolman_F:
 			case Waza.Kolman_B:
-				ShowWazaBackground(wazaName, Kolman_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Kolman_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Kolman_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Kolman_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(22);
 				break;
 			case Waza.Fedorchenko_F:
 			case Waza.Fedorchenko_B:
-				ShowWazaBackground(wazaName, Fedorchenko_BG, DIRECTION.UP, 1.6f);
-				ShowWazaName(wazaBG, Fedorchenko_Name, DIRECTION.DOWN, 1.6f);
+				ShowWazaBackground(wazaBG, Fedorchenko_BG, DIRECTION.UP, 1.6f);
+				ShowWazaName(wazaName, Fedorchenko_Name, DIRECTION.DOWN, 1.6f);
 				AudioManager.Instance.PlayVoice(12);
 				break;
 			case Waza.Belle_F:
 			case Waza.Belle_B:
-				ShowWazaBackground(wazaName, Belle_BG, DIRECTION.LEFT, 1.6f);
-				ShowWazaName(wazaBG, Belle_Name, DIRECTION.RIGHT, 1.6f);
+				ShowWazaBackground(wazaBG, Belle_BG, DIRECTION.LEFT, 1.6f);
+				ShowWazaName(wazaName, Belle_Name, DIRECTION.RIGHT, 1.6f);
 				AudioManager.Instance.PlayVoice(3);
 				break;
 			case Waza.Rumbutis_F:
 			case Waza.Rumbutis_B:
-				ShowWazaBackground(wazaName, Rumbutis_BG, DIRECTION.LEFT, 1.6f);
-				ShowWazaName(wazaBG, Rumbutis_Name, DIRECTION.UP, 1.6f);
+				ShowWazaBackground(wazaBG, Rumbutis_BG, DIRECTION.LEFT, 1.6f);
+				ShowWazaName(wazaName, Rumbutis_Name, DIRECTION.UP, 1.6f);
 				AudioManager.Instance.PlayVoice(39);
 				break;
 			case Waza.Pineda_F:
 			case Waza.Pineda_B:
-				ShowWazaBackground(wazaName, Pineda_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Pineda_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Pineda_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Pineda_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(36);
 				break;
 			case Waza.Shaham_F:
 			case Waza.Shaham_B:
-				ShowWazaBackground(wazaName, Shaham_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Shaham_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Shaham_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Shaham_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(42);
 				break;
 			case Waza.Cassina_F:
 			case Waza.Cassina_B:
-				ShowWazaBackground(wazaName, Cassina_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Cassina_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Cassina_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Cassina_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(5);
 				break;
 			case Waza.Kaiten10_F:
 			case Waza.Kaiten10_B:
-				ShowWazaBackground(wazaName, Kaiten10_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, Kaiten10_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Kaiten10_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, Kaiten10_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(9);
 				break;
 			case Waza.Alaska_F:
 			case Waza.Alaska_B:
-				ShowWazaBackground(wazaName, Alaska_BG, DIRECTION.UP, 0.8f);
-				ShowWazaName(wazaBG, Alaska_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Alaska_BG, DIRECTION.UP, 0.8f);
+				ShowWazaName(wazaName, Alaska_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(41);
 				break;
 			case Waza.Kumamon_F:
 			case Waza.Kumamon_B:
-				ShowWazaBackground(wazaName, Kumamon_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Kumamon_Name, DIRECTION.UP, 0.8f);
+				ShowWazaBackground(wazaBG, Kumamon_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Kumamon_Name, DIRECTION.UP, 0.8f);
 				AudioManager.Instance.PlayVoice(20);
 				break;
 			case Waza.Wadami_F:
 			case Waza.Wadami_B:			
-				ShowWazaBackground(wazaName, Wadami_BG, DIRECTION.LEFT, 0.8f);
-				ShowWazaName(wazaBG, Wadami_Name, DIRECTION.RIGHT, 0.8f);
+				ShowWazaBackground(wazaBG, Wadami_BG, DIRECTION.LEFT, 0.8f);
+				ShowWazaName(wazaName, Wadami_Name, DIRECTION.RIGHT, 0.8f);
 				AudioManager.Instance.PlayVoice(52);
 				break;
 			case Waza.YalalaHoo_F:
 			case Waza.YalalaHoo_B:
-				ShowWazaBackground(wazaName, YalalaHoo_BG, DIRECTION.DOWN, 0.8f);
-				ShowWazaName(wazaBG, YalalaHoo_Name, DIRECTION.LEFT, 0.8f);		
+				ShowWazaBackground(wazaBG, YalalaHoo_BG, DIRECTION.DOWN, 0.8f);
+				ShowWazaName(wazaName, YalalaHoo_Name, DIRECTION.LEFT, 0.8f);		
 				AudioManager.Instance.PlayVoice(58);
 				break;
 			case Waza.Taisho_F:
 			case Waza.Taisho_B:
-				ShowWazaBackground(wazaName, Taisho_BG, DIRECTION.RIGHT, 0.8f);
-				ShowWazaName(wazaBG, Taisho_Name, DIRECTION.LEFT, 0.8f);
+				ShowWazaBackground(wazaBG, Taisho_BG, DIRECTION.RIGHT, 0.8f);
+				ShowWazaName(wazaName, Taisho_Name, DIRECTION.LEFT, 0.8f);
 				AudioManager.Instance.PlayVoice(47);
 				break;
 			}
