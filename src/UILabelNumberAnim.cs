@@ -11,7 +11,7 @@ public class UILabelNumberAnim : MonoBehaviour {
 
     private UILabel _uiLabel = null;
     private char[] _charArray;
-    private char[] _chaArrayEnd;
+    private char[] _charArrayEnd;
     public OnAnimCompleteDelegate OnAnimComplete;
 
     /// <summary>
@@ -32,13 +32,13 @@ public class UILabelNumberAnim : MonoBehaviour {
     public void StartAnim(string stringToAnim) {
         _uiLabel.text = string.Empty;
         _charArray = stringToAnim.ToCharArray();
-        _chaArrayEnd = new char[_charArray.Length];
+        _charArrayEnd = new char[_charArray.Length];
 
 
         // Unrevealed places show as spaces, so the label keeps the final width and digits appear
         // in their final column.
-        for (int i = 0; i < _chaArrayEnd.Length; i++) {
-            _chaArrayEnd[i] = ' ';
+        for (int i = 0; i < _charArrayEnd.Length; i++) {
+            _charArrayEnd[i] = ' ';
         }
 
         // Started by name; a second call while running starts another coroutine that writes the
@@ -55,14 +55,14 @@ public class UILabelNumberAnim : MonoBehaviour {
 
                 // Counts from 0 up to and including the target digit, so a 0 still takes one step.
                 for (int j = 0; j <= endNumber; j++) {
-                    _chaArrayEnd[i] = j.ToString().ToCharArray()[0];
-                    _uiLabel.text = CharArrayToString(_chaArrayEnd);
+                    _charArrayEnd[i] = j.ToString().ToCharArray()[0];
+                    _uiLabel.text = CharArrayToString(_charArrayEnd);
                     yield return new WaitForSeconds(SpeedAnim);
                 }
             }
             else {
-                _chaArrayEnd[i] = _charArray[i];
-                _uiLabel.text = CharArrayToString(_chaArrayEnd);
+                _charArrayEnd[i] = _charArray[i];
+                _uiLabel.text = CharArrayToString(_charArrayEnd);
                 yield return new WaitForSeconds(SpeedAnim);
             }
         }

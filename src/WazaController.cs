@@ -350,7 +350,7 @@ public class WazaController : MonoBehaviour
 		score = 0;
 		combo = 0;
 		time = 0;
-		wazaLabel = GameObject.Find("WazaLabel").GetComponent<UILabel>() as UILabel;
+		wazaLabel = GameObject.Find("WazaLabel").GetComponent<UILabel>();
 		wazaLabel.text = string.Empty;
 		UpdateScoreLabel();
 
@@ -595,8 +595,7 @@ public class WazaController : MonoBehaviour
 			}
 
 			// Among the moves of the drawn rank, each is equally likely.
-			Waza nextWaza2 = (Waza)rankList[Random.Range(0, rankList.Count)];			
-			return nextWaza2;
+			return (Waza)rankList[Random.Range(0, rankList.Count)];
 		}
 	}
 	
@@ -617,11 +616,7 @@ public class WazaController : MonoBehaviour
 	public float GetScore(Waza waza)
 	{
 		WazaData data = wazaData[waza] as WazaData;
-		float sscore = (float)scoreTable[data.rank];
-
-		float total = sscore;
-		
-		return total;
+		return (float)scoreTable[data.rank];
 	}
 	
 	public void AddScore(float score)
@@ -1173,7 +1168,7 @@ public class WazaController : MonoBehaviour
 		Play();
 		// Counts seconds, not frames, so the rank tiers in GetNext are reached at the same moment
 		// whatever the frame rate.
-		time += 1 * Time.deltaTime;
+		time += Time.deltaTime;
 	}
 	
 	private HBMovieClip GetCurrentHBMovieClip()
